@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BackTomenu : MonoBehaviour {
+
+	public void Backmenu()
+	{
+		Application.LoadLevel(0);
+	}
+}
