@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class oncoll : MonoBehaviour {
 
-	void OnCollisionEnter (Collision items) 
+	void OnCollisionEnter (Collision collision) 
 	{
-		print (items.gameObject.name);
-		if (items.gameObject.name == "key")
+		print (collision.gameObject.name);
+		if (collision.gameObject.name == "key")
 		{
 			print ("+");
-			if (items.gameObject.name == "key")
+			if (collision.gameObject.name == "key")
 			{
-				items.gameObject.GetComponent <Rigidbody>().isKinematic = true;
+				collision.gameObject.GetComponent <Rigidbody>().isKinematic = true;
 			} 
 			GameObject.Find ("door").transform.Translate (new Vector3 (-3.238f, 10000, -1.692f));
 		} 
