@@ -5,7 +5,6 @@ public class MainCameraMove : MonoBehaviour {
 	private Camera moveCamera;
 	private float  xRotation;
 	private float  yRotation;
-	private float  range = 5.0f;
 	private float  moveSpeed = 3.0f;
 	
 	void Start () 
@@ -15,8 +14,6 @@ public class MainCameraMove : MonoBehaviour {
 	
 	void Update () 
 	{
-		float inX = Input.GetAxis ("Horizontal");
-		float xpos = inX * range;
 		if (Input.GetKey ("w")) 
 		{
 			moveCamera.transform.Translate (Vector3.forward * moveSpeed * Time.deltaTime);

@@ -6,7 +6,6 @@ public class move : MonoBehaviour {
 
 	private float xRotation;
 	private float yRotation;
-	private float range = 5.0f;
 	private float moveSpeed = 3.0f;
 
 	void Start () 
@@ -15,8 +14,6 @@ public class move : MonoBehaviour {
 
 	void Update () 
 	{
-		float inX = Input.GetAxis ("Horizontal");
-		float xpos = inX * range;
 		if (Input.GetKey ("w"))
 		{
 			obj.transform.Translate (Vector3.forward * moveSpeed * Time.deltaTime);
